@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class EmptyBehaviour : MonoBehaviour
+{
+   
+    void Start()
+    {
+        
+    }
+
+    
+    void Update()
+    {
+        
+    }
+}
